@@ -1,0 +1,10 @@
+namespace Obsalin
+{
+	public class OlxUserImages
+	{
+	}
+
+	public class OlxShowroomAddress
+	{
+	}
+}
