@@ -71,7 +71,7 @@ namespace Obsalin
 			try
 			{
 				using (var web = new WebClient { Encoding = Encoding.UTF8 })
-					while (Session.Results.Count < Session.TargetLimit && !closed.IsCancellationRequested)
+					while (!IsRunDone)
 					{
 						var ads = JObject.Parse(web.DownloadString($"{baseUrl}/api/relevance/v4/search?query={Uri.EscapeDataString(Session.SearchKeyword)}&page={Session.Page}"))["data"].ToList();
 						AddLog($"Page {Session.Page}: {ads.Count} ads");
@@ -80,7 +80,7 @@ namespace Obsalin
 						Wait(Session.Cfg.IntervalListMin, Session.Cfg.IntervalListMax);
 						foreach (var ad in ads)
 						{
-							if (Session.Results.Count >= Session.TargetLimit || closed.IsCancellationRequested)
+							if (IsRunDone)
 								break;
 							string id = (string)ad["id"];
 							if (Session.ListIds.Contains(id))
@@ -102,6 +102,9 @@ namespace Obsalin
 			AddLog("Run ended");
 			Session.IsProcessing = false;
 		}
+
+		// A run ends once the leads reach TargetLimit or the form is closed.
+		private bool IsRunDone => Session.Results.Count >= Session.TargetLimit || closed.IsCancellationRequested;
 
 		private void Save(OlxUserData user, LeadTarget target)
 		{
