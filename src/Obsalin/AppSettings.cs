@@ -172,8 +172,8 @@ namespace Obsalin
 
 		public AppSettings()
 		{
-			PhoneFormat = global::Module1.SERT("⡥⡂⡈⡃⡂⡉⡟⡅⡍⠌⠄⠇⠚⠞⠅", 245377068);
-			FilterPhoneInitial = global::Module1.SERT("䉤", 1675510364);
+			PhoneFormat = Module1.SERT("⡥⡂⡈⡃⡂⡉⡟⡅⡍⠌⠄⠇⠚⠞⠅", 245377068);
+			FilterPhoneInitial = Module1.SERT("䉤", 1675510364);
 			Username = "";
 			Password = "";
 			IsSaveOnlyHasPhone = false;
@@ -183,7 +183,7 @@ namespace Obsalin
 			IntervalNextPageMax = 5;
 			IntervalDetailMin = 1;
 			IntervalDetailMax = 5;
-			FilterUrls = global::Module1.SERT("", 20832598);
+			FilterUrls = Module1.SERT("", 20832598);
 		}
 	}
 }
