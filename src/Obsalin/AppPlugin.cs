@@ -3,7 +3,6 @@
  * the site form and wraps it in the template window. Start, Stop and ResetCount go straight to
  * that site form.
  */
-using Obsalin;
 using Serenity;
 using System.Threading.Tasks;
 using System.Windows.Forms;
