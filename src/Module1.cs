@@ -12,10 +12,9 @@ class Module1
         if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
         {
             StringBuilder builder = new StringBuilder();
-            string input = text;
-            for (int i = 0; i < input.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
-                char c = input[i];
+                char c = text[i];
                 // Only the key's low 16 bits reach the result, because the XOR is cast back to
                 // char.
                 builder.Append((char)(c ^ key));
