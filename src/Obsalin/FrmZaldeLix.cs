@@ -21,7 +21,6 @@ namespace Obsalin
 	public class FrmZaldeLix : Form
 	{
 		public readonly AppSession Session;
-		private readonly dynamic frmMenu;
 		private readonly TextBox txtKeyword = new TextBox { Dock = DockStyle.Top };
 		private readonly DataGridView gridResults = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true };
 		private readonly ListBox listLogs = new ListBox { Dock = DockStyle.Bottom, Height = 150 };
@@ -33,7 +32,6 @@ namespace Obsalin
 
 		public FrmZaldeLix(Account account, dynamic frmMenu)
 		{
-			this.frmMenu = frmMenu;
 			Session = new AppSession(account.Code, account.Id, new AppSettings());
 			Width = 900;
 			Height = 600;
